@@ -63,12 +63,18 @@ namespace U8ArchiveManagementService.Tests
                 + "<yearmonth>202601</yearmonth><path>" + path + "</path><files>a.xml</files><files>missing.xml</files><files>b.xml</files></data>";
         }
 
-        [Fact]
-        public void FileUpload_SendsExistingFilesAndListsMissingOne()
+        private static string Vouchers()
         {
             var local = FtpServer.NewFolder();
             File.WriteAllText(Path.Combine(local, "a.xml"), "<a/>");
             File.WriteAllText(Path.Combine(local, "b.xml"), "<b>凭证</b>");
+            return local;
+        }
+
+        [Fact]
+        public void FileUpload_SendsExistingFilesAndListsMissingOne()
+        {
+            var local = Vouchers();
             var smsg = "";
 
             Assert.True(new U8Service().FileUpload(UploadXml("secret", local), ref smsg));
@@ -82,21 +88,16 @@ namespace U8ArchiveManagementService.Tests
         [Fact]
         public void FileUpload_WrongPasswordSendsNothing()
         {
-            var local = FtpServer.NewFolder();
-            File.WriteAllText(Path.Combine(local, "a.xml"), "<a/>");
-            File.WriteAllText(Path.Combine(local, "b.xml"), "<b/>");
             var smsg = "";
 
-            Assert.False(new U8Service().FileUpload(UploadXml("wrong", local), ref smsg));
+            Assert.False(new U8Service().FileUpload(UploadXml("wrong", Vouchers()), ref smsg));
             Assert.Equal("a.xml&missing.xml&b.xml&", smsg);
         }
 
         [Fact]
         public void ZipFile_ZipsFolderAndFailsOnMissingFolder()
         {
-            var folder = FtpServer.NewFolder();
-            File.WriteAllText(Path.Combine(folder, "a.xml"), "a");
-            File.WriteAllText(Path.Combine(folder, "b.xml"), "b");
+            var folder = Vouchers();
             var zip = Path.Combine(FtpServer.NewFolder(), "out.zip");
 
             Assert.True(new U8Service().ZipFile(folder, zip));

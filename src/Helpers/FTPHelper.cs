@@ -13,7 +13,7 @@ namespace U8ArchiveManagementService.Helpers
         /// <summary>
         /// 登录凭据
         /// </summary>
-        public NetworkCredential Credential { get; private set; }
+        private readonly NetworkCredential credential;
 
         /// <summary>
         /// 构造函数
@@ -23,7 +23,7 @@ namespace U8ArchiveManagementService.Helpers
         /// <param name="password"></param>
         public FTPHelper(string ip, string username, string password)
         {
-            Credential = new NetworkCredential(username, password);
+            credential = new NetworkCredential(username, password);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace U8ArchiveManagementService.Helpers
         {
             var request = (FtpWebRequest)WebRequest.Create(url);
             request.Method = method;
-            request.Credentials = Credential;
+            request.Credentials = credential;
             return request;
         }
     }
