@@ -68,5 +68,23 @@ namespace U8ArchiveManagementService.Tests
             Assert.False(new U8Service().StatusQuery(Xml("s3cret", "02", ""), ref smsg));
             Assert.Equal("no application was made for unit 001 in 2026-02", smsg);
         }
+
+        [Fact]
+        public void StatusQuery_NoReceiptFromServer_IsRefused()
+        {
+            server.Stop();
+            var smsg = "";
+            Assert.False(new U8Service().StatusQuery(Xml("s3cret", "01", ""), ref smsg));
+            Assert.NotEmpty(smsg);
+
+            var empty = new HttpListener();
+            empty.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            empty.Start();
+            empty.GetContextAsync().ContinueWith(t => t.Result.Response.Close());
+            smsg = "";
+            Assert.False(new U8Service().StatusQuery(Xml("s3cret", "01", ""), ref smsg));
+            Assert.Equal("no response from the archive server", smsg);
+            empty.Close();
+        }
     }
 }

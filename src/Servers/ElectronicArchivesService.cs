@@ -72,7 +72,7 @@ namespace U8ArchiveManagementService.Servers
                 {
                     result = true;
                 }
-                message = response.Msg;
+                message = response != null ? response.Msg : "no response from the archive server";
             }
             catch (Exception ex)
             {
@@ -112,11 +112,12 @@ namespace U8ArchiveManagementService.Servers
                 }
                 else
                 {
-                    message = response.Msg;
+                    message = response != null ? response.Msg : "no response from the archive server";
                 }
             }
             catch (Exception ex)
             {
+                message = ex.Message;
                 Trace.TraceError(ex.Message);
             }
             return result;
