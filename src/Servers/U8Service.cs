@@ -24,8 +24,7 @@ namespace U8ArchiveManagementService.Servers
             var result = false;
             try
             {
-                var xmlModel = new U8FileUploadModel();
-                xmlModel = XmlHelper.XMLToModel(sxml, new U8FileUploadModel(), "data", "files") as U8FileUploadModel;
+                var xmlModel = XmlHelper.XMLToModel(sxml, new U8FileUploadModel(), "data", "files") as U8FileUploadModel;
 
                 var fu = new FTPHelper(xmlModel.ip, xmlModel.username, xmlModel.password);
                 var dir = "ftp://" + xmlModel.ip + ":21//" + xmlModel.unitcode + "//" + xmlModel.yearmonth + "//";
@@ -66,9 +65,8 @@ namespace U8ArchiveManagementService.Servers
             var result = false;
             try
             {
-                var xmlModel = new U8FilingApplicationModel();
                 // "callemails" and "files" are read as repeated child elements of the data root.
-                xmlModel = XmlHelper.XMLToModel2(sxml, new U8FilingApplicationModel(), "data", "callemails", "files") as U8FilingApplicationModel;
+                var xmlModel = XmlHelper.XMLToModel2(sxml, new U8FilingApplicationModel(), "data", "callemails", "files") as U8FilingApplicationModel;
                 var model = new FilingApplicationModel
                 {
                     callemail = xmlModel.callemails,
@@ -102,19 +100,17 @@ namespace U8ArchiveManagementService.Servers
             var result = false;
             try
             {
-                U8FilingReceiptModel Models = new U8FilingReceiptModel();
-                XmlHelper.ModelToXML(Models);
-                Models = XmlHelper.XMLToModel(sxml, new U8FilingReceiptModel(), "data", "") as U8FilingReceiptModel;
+                var xmlModel = XmlHelper.XMLToModel(sxml, new U8FilingReceiptModel(), "data", "") as U8FilingReceiptModel;
                 var model = new FilingReceiptModel()
                 {
-                    unitcode = Models.unitcode,
-                    month = Models.month,
-                    status = Models.status,
-                    statusmsg = Models.statusmsg,
-                    year = Models.year,
+                    unitcode = xmlModel.unitcode,
+                    month = xmlModel.month,
+                    status = xmlModel.status,
+                    statusmsg = xmlModel.statusmsg,
+                    year = xmlModel.year,
                 };
-                var service = new ElectronicArchivesService(Models.ip, Models.port, Models.appid);
-                var receipt = service.GetFillReceipt(model, Models.appsecret, ref smsg);
+                var service = new ElectronicArchivesService(xmlModel.ip, xmlModel.port, xmlModel.appid);
+                var receipt = service.GetFillReceipt(model, xmlModel.appsecret, ref smsg);
                 // Any non-empty smsg is treated as failure, including text the caller passed in.
                 // Callers must pass an empty or null string.
                 if (!string.IsNullOrEmpty(smsg))
