@@ -26,22 +26,22 @@ namespace U8ArchiveManagementService.Servers
             {
                 var xmlModel = XmlHelper.XMLToModel(sxml, new U8FileUploadModel(), "data", "files") as U8FileUploadModel;
 
-                var fu = new FTPHelper(xmlModel.ip, xmlModel.username, xmlModel.password);
+                var ftp = new FTPHelper(xmlModel.ip, xmlModel.username, xmlModel.password);
                 var dir = "ftp://" + xmlModel.ip + ":21//" + xmlModel.unitcode + "//" + xmlModel.yearmonth + "//";
-                foreach (var d in xmlModel.files)
+                foreach (var file in xmlModel.files)
                 {
                     // Each entry in files is both the remote name and a file name relative to the
                     // local folder in path.
-                    var barg = fu.Upload(d, dir, xmlModel.path + "\\" + d);
-                    if (!barg)
+                    var uploaded = ftp.Upload(file, dir, xmlModel.path + "\\" + file);
+                    if (!uploaded)
                     {
                         // Failed names are appended with a trailing '&', for example
                         // "a.xml&b.xml&". Any text already in smsg is kept in front of them.
-                        smsg = (smsg + d + "&");
+                        smsg = smsg + file + "&";
                     }
                     // Once one upload succeeds, result stays true, so true means at least one file
                     // was sent, not all. smsg still lists the ones that failed.
-                    result = result ? true : barg;
+                    result = result || uploaded;
                 }
             }
             catch (Exception ex)
