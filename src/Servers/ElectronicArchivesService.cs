@@ -62,9 +62,9 @@ namespace U8ArchiveManagementService.Servers
 
                 var url = ElectronicArchivesIp + ":" + ElectronicArchivesPort + "/web/api/archive/apply?appid=" + Appid;
 
-                var str1 = JsonConvert.SerializeObject(filingApplication);
+                var json = JsonConvert.SerializeObject(filingApplication);
 
-                var response = NetHelper.HttpWebRequestByPost<string>(url, str1, appsecret);
+                var response = NetHelper.HttpWebRequestByPost<string>(url, json, appsecret);
 
                 // Only the code "0000" counts as success. Any other code, or a null code, returns
                 // false while still passing the server message back.
@@ -88,7 +88,7 @@ namespace U8ArchiveManagementService.Servers
         /// <param name="appsecret"></param>
         /// <param name="message"></param>
         /// <returns></returns>
-        public FilingReceiptModel GetFillReceipt(FilingReceiptModel filingReceipt, string appsecret,ref string message)
+        public FilingReceiptModel GetFilingReceipt(FilingReceiptModel filingReceipt, string appsecret,ref string message)
         {
             var result = new FilingReceiptModel();
             try

@@ -23,7 +23,7 @@ namespace U8ArchiveManagementService.Servers
         /// <param name="appsecret"></param>
         /// <param name="message"></param>
         /// <returns></returns>
-        FilingReceiptModel GetFillReceipt(FilingReceiptModel filingReceipt, string appsecret, ref string message);
+        FilingReceiptModel GetFilingReceipt(FilingReceiptModel filingReceipt, string appsecret, ref string message);
 
     }
 }

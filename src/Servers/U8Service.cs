@@ -110,7 +110,7 @@ namespace U8ArchiveManagementService.Servers
                     year = xmlModel.year,
                 };
                 var service = new ElectronicArchivesService(xmlModel.ip, xmlModel.port, xmlModel.appid);
-                var receipt = service.GetFillReceipt(model, xmlModel.appsecret, ref smsg);
+                var receipt = service.GetFilingReceipt(model, xmlModel.appsecret, ref smsg);
                 // Any non-empty smsg is treated as failure, including text the caller passed in.
                 // Callers must pass an empty or null string.
                 if (!string.IsNullOrEmpty(smsg))
